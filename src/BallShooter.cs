@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BallShooter : MonoBehaviour
+{
+    public enum Type { }
+}
