@@ -14,6 +14,9 @@ public static class Level
     public static Transform[] waypoints;
     public static Image bar;
 
+    /// <summary>The waypoint the boss stands on, if any.</summary>
+    public static Transform Spot => waypoints.FirstOrDefault(w => w.position == boss.transform.position);
+
     static GameObject Make(string name, float x, float y, Transform parent = null)
     {
         var g = new GameObject(name);

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -37,7 +36,7 @@ public static class Program
             {
                 Level.Hit();
             }
-            Transform at = Level.waypoints.FirstOrDefault(w => w.position == Level.boss.transform.position);
+            Transform at = Level.Spot;
             if (at != null && at != spot)
             {
                 spot = at;

@@ -40,7 +40,7 @@ public abstract class SceneTest
         for (float end = Time.time + seconds; Time.time < end; )
         {
             Engine.Run(Time.deltaTime);
-            string at = Level.waypoints.FirstOrDefault(w => w.position == Level.boss.transform.position)?.gameObject.name;
+            string at = Level.Spot?.gameObject.name;
             if (at != null && (visits.Count == 0 || visits[visits.Count - 1] != at))
             {
                 visits.Add(at);
