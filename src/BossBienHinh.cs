@@ -18,6 +18,7 @@ public class BossBienHinh : MonoBehaviour
         skeletonAnimation = GetComponent<SkeletonAnimation>();
         skeletonAnimation.transform.position = startPos.transform.position;
         skeletonAnimation.state.SetAnimation(0,"idle",true);
+        currentPos = A;
         changeDirection();
         StartCoroutine(TransformVertical());
         HienBoss2Tay.instance.isBossBienHinh = true;
@@ -44,7 +45,7 @@ public class BossBienHinh : MonoBehaviour
                     skeletonAnimation.state.SetAnimation(0, "idle", true);
                 }
                 // The next spot is chosen from the current position, which must be exactly A or B
-                // for currentPos to be set.
+                // for currentPos to change; from elsewhere the boss goes to A.
                 changeDirection();
                 skeletonAnimation.state.SetAnimation(1, "bienmat", false);
                 

@@ -35,6 +35,7 @@ public class BossBienHinh1 : MonoBehaviour
         skeletonAnimation = GetComponent<SkeletonAnimation>();
         skeletonAnimation.transform.position = startPos.transform.position;
         skeletonAnimation.state.SetAnimation(0, "idle", true);
+        currentPos = A;
         changeDirection();
         StartCoroutine(TransformVertical());
         HienBoss2Tay.instance.isBossBienHinh = true;
@@ -112,7 +113,7 @@ public class BossBienHinh1 : MonoBehaviour
 
     /// <summary>
     /// Picks the next spot by exact position match, so the boss must sit exactly on A, B or C;
-    /// otherwise currentPos keeps its old value, or stays null on the first call.
+    /// otherwise currentPos keeps its old value, A at first.
     /// </summary>
     void changeDirection()
     {

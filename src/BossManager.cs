@@ -40,6 +40,8 @@ public class BossManager : MonoBehaviour
                 // The bonus is only counted while OnComplete runs and is removed afterwards.
                 ScoreNumber.instance.AddScore(-20000);
             });
+            // Dying starts once: no more Update restarts "die" or schedules the win again.
+            enabled = false;
         }
     }
     private void OnTriggerEnter(Collider other)

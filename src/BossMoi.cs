@@ -16,10 +16,11 @@ public class BossMoi : MonoBehaviour
         skeletonAnimation = GetComponent<SkeletonAnimation>();
         skeletonAnimation.state.SetAnimation(0, "idle", true);
         Sound.instance.Play(Sound.Others.boss2xuathien, 0.5f);
-        // The boss starts on startPoint. Movement only begins once it stands on A, B or C, because
-        // nexPos is set there.
+        // The boss starts on startPoint and heads for A, unless it stands on a waypoint, where
+        // Update picks the next one.
         skeletonAnimation.transform.position = startPoint.transform.position;
         curPos = startPoint;
+        nexPos = A;
         // Clears the flag HienBoss2Tay raised when it activated the boss.
         HienBoss2Tay.instance.isBossBienHinh = false;
     }

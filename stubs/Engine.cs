@@ -126,7 +126,7 @@ namespace UnityEngine
             }
             touching = now;
 
-            foreach (MonoBehaviour b in behaviours.Where(b => b.gameObject.activeInHierarchy))
+            foreach (MonoBehaviour b in behaviours.Where(b => b.enabled && b.gameObject.activeInHierarchy))
             {
                 Call(b, "Update");
             }

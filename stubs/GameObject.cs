@@ -137,6 +137,9 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        /// <summary>A disabled behaviour gets no Update; its coroutines and triggers go on.</summary>
+        public bool enabled = true;
+
         public void StartCoroutine(IEnumerator routine)
         {
             Engine.StartCoroutine(this, routine);

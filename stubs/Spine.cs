@@ -1,5 +1,5 @@
 // Stand-in for the Spine runtime (not Spine's code): a track holds an animation's name, and each
-// change of it prints a line.
+// setting of it prints a line.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,16 +16,12 @@ namespace Spine
             this.owner = owner;
         }
 
-        /// <summary>A looping animation set again while it plays is no change.</summary>
+        /// <summary>Starts the animation from its beginning, even if it is the one playing.</summary>
         public void SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            bool again = loop && current.TryGetValue(trackIndex, out string playing) && playing == animationName;
             current[trackIndex] = animationName;
             queued.Remove(trackIndex);
-            if (!again)
-            {
-                Engine.Print(owner + " animation " + trackIndex + " " + animationName);
-            }
+            Engine.Print(owner + " animation " + trackIndex + " " + animationName);
         }
 
         public void AddAnimation(int trackIndex, string animationName, bool loop, float delay)

@@ -37,6 +37,18 @@ public class RuleTests : SceneTest
         Assert.StartsWith(order, Visits(22f));
     }
 
+    [Theory]
+    [InlineData(2, "startPos")]
+    [InlineData(3, "startPos")]
+    [InlineData(4, "startPoint")]
+    public void BossesGoFromAStartApartFromTheWaypointsToAFirst(int level, string field)
+    {
+        Level.Build(level);
+        MonoBehaviour script = (MonoBehaviour)Level.boss.GetComponent<BossBienHinh1>() ?? Level.boss.GetComponent<BossBienHinh>() ?? (MonoBehaviour)Level.boss.GetComponent<BossMoi>();
+        script.GetType().GetField(field).SetValue(script, new GameObject("Start").transform);
+        Assert.StartsWith("A B", Visits(30f));
+    }
+
     [Fact]
     public void SeveralDropsInOneFrameAreOneHit()
     {
