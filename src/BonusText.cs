@@ -22,6 +22,6 @@ public class BonusText : MonoBehaviour
 	public void OnUpdate(float value)
     {
         textMeshs[0].color = new Color(textMeshs[0].color.r, textMeshs[0].color.g, textMeshs[0].color.b, value);
-        textMeshs[1].color = new Color(textMeshs[1].color[0], textMeshs[1].color[1], textMeshs[1].color[2], value);
+        textMeshs[1].color = new Color(textMeshs[1].color.r, textMeshs[1].color.g, textMeshs[1].color.b, value);
     }
 }

@@ -54,7 +54,5 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
-
-        public float this[int index] => index == 0 ? r : index == 1 ? g : index == 2 ? b : a;
     }
 }
