@@ -23,7 +23,7 @@ public class Ban : MonoBehaviour
             // The ball appears partway into the shoot animation. One cycle lasts 0.5 + distance,
             // e.g. distance 1.5 gives one shot every 2 s.
             yield return new WaitForSeconds(0.5f);
-                GameObject ball = Instantiate(ballBoss, transform.position - new Vector3(0.6f, 0.5f, 5f), Quaternion.identity);
+                Instantiate(ballBoss, transform.position - new Vector3(0.6f, 0.5f, 5f), Quaternion.identity);
             
             yield return new WaitForSeconds(distance);
         }

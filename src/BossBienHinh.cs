@@ -41,7 +41,7 @@ public class BossBienHinh : MonoBehaviour
                     Sound.instance.Play(Sound.Others.Trungcannon,0.5f);
                     yield return new WaitForSeconds(0.6f);
                     contTime++;
-                    GameObject ball = Instantiate(ballPrefab, transform.position + new Vector3(-0.5f,0.5f, -5f), Quaternion.identity);
+                    Instantiate(ballPrefab, transform.position + new Vector3(-0.5f,0.5f, -5f), Quaternion.identity);
                     skeletonAnimation.state.SetAnimation(0, "idle", true);
                 }
                 // The next spot is chosen from the current position, which must be exactly A or B

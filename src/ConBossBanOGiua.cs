@@ -35,7 +35,7 @@ public class ConBossBanOGiua : MonoBehaviour
             boss.state.SetAnimation(1, "shoot", false);
             boss.state.AddAnimation(1, "idle", true, 0f);
             yield return new WaitForSeconds(0.4f);
-            GameObject ball = Instantiate(ballBoss, transform.position - new Vector3(0, -0.5f, 0), Quaternion.identity);
+            Instantiate(ballBoss, transform.position - new Vector3(0, -0.5f, 0), Quaternion.identity);
             Sound.instance.Play(Sound.Others.Trungcannon, 0.5f);
             yield return new WaitForSeconds(distance);
         }

@@ -49,7 +49,7 @@ public class Move : MonoBehaviour
             yield return new WaitForSeconds(0.6f);
             
             // Spawned from this object's position, offset left, up, and 5 units back on z.
-            GameObject ball = Instantiate(ballPrefab, transform.position + new Vector3(-0.5f, 0.5f, -5), Quaternion.identity);
+            Instantiate(ballPrefab, transform.position + new Vector3(-0.5f, 0.5f, -5), Quaternion.identity);
             yield return new WaitForSeconds(1f);
             skeletonAnimation.state.SetAnimation(0, "idle", true);
             speed = temp;

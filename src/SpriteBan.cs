@@ -16,7 +16,7 @@ public class SpriteBan : MonoBehaviour
         {
             // The first ball comes after 4 s, then one every 11 s (7 + 4).
             yield return new WaitForSeconds(4);
-            GameObject ball = Instantiate(ballBoss, this.transform.position - new Vector3(0.6f, 0.5f, 0), Quaternion.identity);
+            Instantiate(ballBoss, this.transform.position - new Vector3(0.6f, 0.5f, 0), Quaternion.identity);
             yield return new WaitForSeconds(7);
         }
     }
