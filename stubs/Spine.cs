@@ -1,6 +1,5 @@
-// Stand-in for the Spine runtime (not Spine's code): a track holds an animation's name, and each
-// setting of it prints a line.
-using System.Collections.Generic;
+// Stand-in for the Spine runtime (not Spine's code): each animation set on a track prints a line;
+// a queued one is not played.
 using UnityEngine;
 
 namespace Spine
@@ -8,8 +7,6 @@ namespace Spine
     public class AnimationState
     {
         readonly string owner;
-        /// <summary>Per track, the animation set and the one queued after it.</summary>
-        public readonly Dictionary<int, string> current = new Dictionary<int, string>(), queued = new Dictionary<int, string>();
 
         public AnimationState(string owner)
         {
@@ -19,14 +16,11 @@ namespace Spine
         /// <summary>Starts the animation from its beginning, even if it is the one playing.</summary>
         public void SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            current[trackIndex] = animationName;
-            queued.Remove(trackIndex);
             Engine.Print(owner + " animation " + trackIndex + " " + animationName);
         }
 
         public void AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
-            queued[trackIndex] = animationName;
         }
     }
 
